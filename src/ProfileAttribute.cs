@@ -23,8 +23,7 @@ namespace CodeProfiler
 				}
 				// The event fires outside the lock, so handlers may call Elements without
 				// deadlock, but can see the list already drained.
-				if(ClosedGenericAddedEvent != null)
-					ClosedGenericAddedEvent(t);
+				ClosedGenericAddedEvent?.Invoke(t);
 			}
 		}
 
